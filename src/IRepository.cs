@@ -1,0 +1,9 @@
+namespace DeepL.Persistence
+{
+    public interface IRepository<T>
+    {
+        T Entity { get; set; }
+        void Load();
+        void Save();
+    }
+}

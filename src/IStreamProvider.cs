@@ -1,0 +1,11 @@
+using System.IO;
+
+namespace DeepL.Persistence
+{
+    interface IStreamProvider
+    {
+        bool Exists { get; }
+        Stream OpenRead();
+        Stream OpenWrite();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Persistence.Option.Entities
+{
+    public class Options
+    {
+        public Configuration Configuration { get; set; } = new Configuration();
+    }
+}

@@ -1,0 +1,6 @@
+namespace DeepL.Models.Messages.SavedTranslations
+{
+    public class SavedTranslationsError
+    {
+    }
+}
