@@ -91,7 +91,8 @@ namespace DeepL.Persistence.Translations
                 {
                     savedTranslationsDatabase.Update(translation);
                     // Moving the entry to index 0 keeps the most recently saved first; the byte
-                    // count is not adjusted for a changed size.
+                    // count swaps the stored entry's size for the new one.
+                    CurrentByteCount += byteSize - SavedTranslations.First(saved => saved.Equals(translation)).EstimateSizeInBytes();
                     SavedTranslations.Remove(translation);
 
                     SavedTranslations.Insert(0, translation);
